@@ -1,0 +1,16 @@
+using System;
+
+namespace ElreNex
+{
+    /// <summary>
+    /// Has no message or inner exception; only its type carries meaning.
+    /// </summary>
+    public class CantOverwriteFileException : Exception
+    {
+        public CantOverwriteFileException()
+            : base()
+        {
+
+        }
+    }
+}
