@@ -403,15 +403,14 @@ namespace ElreNex
                 SubPath = "mods\\" + MapName + "\\" + SubPath.Substring(2);
             Directory.CreateDirectory(RootFolder + SubPath);
             string OverwritePrependComments;
-            // The overwrite check and the FilesPlaced line use the source file name, but the copy
-            // is written under RenameTo. When those differ, the check covers a different path from
-            // the one actually written.
-            if (!AskForOverwrite(SubPath + Path.GetFileName(OutsideFile), out OverwritePrependComments))
-                return;
-            FilesPlaced += RootName + "\\" + SubPath + Path.GetFileName(OutsideFile) + "\n";
+            // RenameTo replaces the file's name and keeps its extension. The overwrite check and
+            // the FilesPlaced line use the name written.
             string toCopyFile = Path.GetFileName(OutsideFile);
             if (RenameTo != null)
-                toCopyFile = RenameTo;
+                toCopyFile = RenameTo + Path.GetExtension(OutsideFile);
+            if (!AskForOverwrite(SubPath + toCopyFile, out OverwritePrependComments))
+                return;
+            FilesPlaced += RootName + "\\" + SubPath + toCopyFile + "\n";
             if (Copy)
                 File.Copy(OutsideFile, RootFolder + SubPath + toCopyFile);
             else
