@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -44,6 +47,25 @@ namespace ElreNex.Tests
             TestRoot.Set(Window, "RunningCreator", false);
             TestRoot.Get<Button>(Window, "CancelBtn").PerformClick();
             Assert.True(Window.IsDisposed);
+        }
+
+        [Fact]
+        public void CreatesNothingWhileTheLauncherRuns()
+        {
+            using (TestRoot Root = new TestRoot())
+            using (Form1 Window = new Form1())
+            {
+                string Launcher = Root.PathOf("Launcher");
+                File.Copy("/bin/sleep", Launcher);
+                using (Process Running = Process.Start(Launcher, "30"))
+                {
+                    TestRoot.Get<TextBox>(Window, "NameTextBox").Text = "zm_test";
+                    TestRoot.Call(Window, "CreateMap");
+                    Running.Kill();
+                    Running.WaitForExit();
+                }
+                Assert.False(Directory.Exists(Root.PathOf("mods")));
+            }
         }
 
         [Theory]

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Utils.MessageBoxExLib;
 using Xunit;
 
 namespace ElreNex.Tests
@@ -183,6 +185,54 @@ namespace ElreNex.Tests
                 Assert.Contains("zm_test.map.bak1", Read(Root, @"map_source\zm_test.map"));
                 Assert.StartsWith("# PELVETO Script Placer\r\n", Read(Root, @"mods\zm_test\maps\mapsTable.csv"));
                 Assert.True(File.Exists(Root.PathOf("mods", "zm_test", "DLC3_Weapons.iwd.bak1")));
+            }
+        }
+
+        static IEnumerable<Control> Descendants(Control Parent)
+        {
+            return Parent.Controls.Cast<Control>().SelectMany(Child => new[] { Child }.Concat(Descendants(Child)));
+        }
+
+        [Fact]
+        public void TheOverwriteBoxAnswersWithItsButtonAndApplyToAll()
+        {
+            using (MessageBoxExForm Box = new MessageBoxExForm("Overwrite?", "PELVETO Script Placer", "Yes;No;Yes, but save a backup", true, MessageBoxExIcon.Information))
+            {
+                Box.Show();
+                Control[] Controls = Descendants(Box).ToArray();
+                Assert.Equal(new[] { "Yes", "No", "Yes, but save a backup" }, Controls.OfType<Button>().Select(Item => Item.Text));
+                Controls.OfType<CheckBox>().Single(Item => Item.Text == "Apply to all").Checked = true;
+                Controls.OfType<Button>().Last().PerformClick();
+                Assert.Equal("Result-Yes, but save a backup", Box.Answer.Result);
+                Assert.True(Box.Answer.ApplyToAll);
+            }
+        }
+
+        [Fact]
+        public void ExistingFilesAreKeptOrReplacedAsAnsweredForAll()
+        {
+            using (TestRoot Root = new TestRoot())
+            {
+                WriteFiles(NewOptions("zm_test"));
+                File.WriteAllText(Root.PathOf("zone_source", "zm_test.csv"), "mine");
+                try
+                {
+                    TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 1);
+                    string Summary = WriteFiles(NewOptions("zm_test"));
+                    Assert.Equal("mine", Read(Root, @"zone_source\zm_test.csv"));
+                    Assert.Contains("- You did not allow CustomRoot\\zone_source\\zm_test.csv to be written. This map may not run properly.", Summary);
+                    Assert.StartsWith("No files were placed.", Summary);
+
+                    TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 2);
+                    Assert.EndsWith("No errors occoured.", WriteFiles(NewOptions("zm_test")));
+                    Assert.StartsWith("//////// PELVETO Script Placer\r\n// This file overwrited a file on placement. The previous file was sent to the Recycle Bin", Read(Root, @"zone_source\zm_test.csv"));
+                    Assert.StartsWith("# PELVETO Script Placer\r\n", Read(Root, @"mods\zm_test\maps\mapsTable.csv"));
+                    Assert.Empty(Directory.GetFiles(Root.Folder, "*.bak*", SearchOption.AllDirectories));
+                }
+                finally
+                {
+                    TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 0);
+                }
             }
         }
 
