@@ -35,11 +35,6 @@ namespace ElreNex.Tests
             return new MapCreateOptions { Name = Name, DisplayName = "Test Town", UseConsole = true, UseGodmode = true, UseNoclip = true, UseNotarget = true, StartWithBlankMap = true };
         }
 
-        static string Read(TestRoot Root, string RootedPath)
-        {
-            return File.ReadAllText(Root.PathOf(RootedPath.Split('\\')));
-        }
-
         [Fact]
         public void CreatesTheMapFromTheWindow()
         {
@@ -53,13 +48,13 @@ namespace ElreNex.Tests
                 TestRoot.Call(Window, "CreateMap");
 
                 foreach (string RootedPath in CommonFiles.Concat(Menus))
-                    Assert.True(File.Exists(Root.PathOf(RootedPath.Split('\\'))), RootedPath);
-                Assert.Contains("longname\t\"Test Town\"", Read(Root, @"mods\zm_test\mod.arena"));
-                Assert.Contains("zm_test,Test Town", Read(Root, @"mods\zm_test\maps\mapsTable.csv"));
-                Assert.Contains("text \"Test Town\"", Read(Root, @"raw\ui\main.menu"));
-                Assert.Contains("exec \"devmap zm_test\"", Read(Root, @"raw\ui\main.menu"));
-                Assert.Contains("menufile,ui/options_game_pc.menu", Read(Root, @"mods\zm_test\mod.csv"));
-                Assert.Contains("iwmap 4", Read(Root, @"map_source\zm_test.map"));
+                    Assert.True(File.Exists(Root.PathOf(RootedPath)), RootedPath);
+                Assert.Contains("longname\t\"Test Town\"", Root.Read(@"mods\zm_test\mod.arena"));
+                Assert.Contains("zm_test,Test Town", Root.Read(@"mods\zm_test\maps\mapsTable.csv"));
+                Assert.Contains("text \"Test Town\"", Root.Read(@"raw\ui\main.menu"));
+                Assert.Contains("exec \"devmap zm_test\"", Root.Read(@"raw\ui\main.menu"));
+                Assert.Contains("menufile,ui/options_game_pc.menu", Root.Read(@"mods\zm_test\mod.csv"));
+                Assert.Contains("iwmap 4", Root.Read(@"map_source\zm_test.map"));
                 foreach (string Written in Directory.GetFiles(Root.Folder, "*", SearchOption.AllDirectories).Where(Name => !Name.EndsWith(".iwd")))
                     Assert.DoesNotContain("oldtown", File.ReadAllText(Written).ToLower());
             }
@@ -73,11 +68,11 @@ namespace ElreNex.Tests
                 string Summary = WriteFiles(NewOptions("zm_test"));
                 Assert.EndsWith("No errors occoured.", Summary);
                 Assert.Contains(@"CustomRoot\mods\zm_test\maps\_loadout.gsc", Summary);
-                Assert.EndsWith("maps\\_loadout.gsc", Read(Root, @"mods\zm_test\zm_test.files"));
+                Assert.EndsWith("maps\\_loadout.gsc", Root.Read(@"mods\zm_test\zm_test.files"));
 
                 Assert.EndsWith("No errors occoured.", WriteFiles(NewOptions("nazi_zombie_test")));
                 Assert.False(File.Exists(Root.PathOf("mods", "nazi_zombie_test", "maps", "_loadout.gsc")));
-                Assert.DoesNotContain("_loadout", Read(Root, @"mods\nazi_zombie_test\nazi_zombie_test.files"));
+                Assert.DoesNotContain("_loadout", Root.Read(@"mods\nazi_zombie_test\nazi_zombie_test.files"));
             }
         }
 
@@ -90,10 +85,10 @@ namespace ElreNex.Tests
             using (TestRoot Root = new TestRoot())
             {
                 WriteFiles(NoConsole);
-                Assert.Contains("\t\t\tsetdvar monkeytoy \"1\"", Read(Root, @"raw\ui\main.menu"));
-                Assert.Contains("\t\t\tsetdvar monkeytoy \"1\"", Read(Root, @"raw\ui\briefing.menu"));
-                Assert.Contains("\n//\t\titemDef { name \"console\"", Read(Root, @"raw\ui\options_game_pc.menu"));
-                Assert.Contains("menufile,ui/briefing.menu", Read(Root, @"mods\zm_test\mod.csv"));
+                Assert.Contains("\t\t\tsetdvar monkeytoy \"1\"", Root.Read(@"raw\ui\main.menu"));
+                Assert.Contains("\t\t\tsetdvar monkeytoy \"1\"", Root.Read(@"raw\ui\briefing.menu"));
+                Assert.Contains("\n//\t\titemDef { name \"console\"", Root.Read(@"raw\ui\options_game_pc.menu"));
+                Assert.Contains("menufile,ui/briefing.menu", Root.Read(@"mods\zm_test\mod.csv"));
             }
 
             MapCreateOptions Banned = NewOptions("zm_test");
@@ -101,12 +96,12 @@ namespace ElreNex.Tests
             using (TestRoot Root = new TestRoot())
             {
                 WriteFiles(Banned);
-                string MainMenu = Read(Root, @"raw\ui\main.menu");
+                string MainMenu = Root.Read(@"raw\ui\main.menu");
                 Assert.Contains("setdvar god \"Not Allowed\"\nsetdvar noclip \"Not Allowed\"\nsetdvar ufo \"Not Allowed\"\nsetdvar notarget \"Not Allowed\"\n", MainMenu);
                 Assert.Contains("open \"menu_solo\"", MainMenu);
-                Assert.Contains("setdvar notarget", Read(Root, @"raw\ui\briefing.menu"));
-                Assert.Contains("\n\t\titemDef { name \"console\"", Read(Root, @"raw\ui\options_game_pc.menu"));
-                Assert.Contains("menufile,ui/main.menu", Read(Root, @"mods\zm_test\mod.csv"));
+                Assert.Contains("setdvar notarget", Root.Read(@"raw\ui\briefing.menu"));
+                Assert.Contains("\n\t\titemDef { name \"console\"", Root.Read(@"raw\ui\options_game_pc.menu"));
+                Assert.Contains("menufile,ui/main.menu", Root.Read(@"mods\zm_test\mod.csv"));
             }
 
             MapCreateOptions Allowed = NewOptions("zm_test");
@@ -114,10 +109,10 @@ namespace ElreNex.Tests
             using (TestRoot Root = new TestRoot())
             {
                 WriteFiles(Allowed);
-                Assert.Contains("exec \"devmap zm_test\"", Read(Root, @"raw\ui\main.menu"));
-                Assert.Contains("// DISABLE CONSOLE CHANGE", Read(Root, @"raw\ui\main.menu"));
+                Assert.Contains("exec \"devmap zm_test\"", Root.Read(@"raw\ui\main.menu"));
+                Assert.Contains("// DISABLE CONSOLE CHANGE", Root.Read(@"raw\ui\main.menu"));
                 Assert.False(File.Exists(Root.PathOf("raw", "ui", "briefing.menu")));
-                Assert.DoesNotContain("menufile", Read(Root, @"mods\zm_test\mod.csv"));
+                Assert.DoesNotContain("menufile", Root.Read(@"mods\zm_test\mod.csv"));
             }
 
             using (TestRoot Root = new TestRoot())
@@ -133,13 +128,13 @@ namespace ElreNex.Tests
             using (TestRoot Root = new TestRoot())
             {
                 WriteFiles(NewOptions("zm_test"));
-                Assert.DoesNotContain("Tutorial", Read(Root, @"map_source\zm_test.map"));
+                Assert.DoesNotContain("Tutorial", Root.Read(@"map_source\zm_test.map"));
 
                 MapCreateOptions Tutorial = NewOptions("zm_other");
                 Tutorial.StartWithBlankMap = false;
                 WriteFiles(Tutorial);
-                Assert.Contains("Fieldmark's Tutorial", Read(Root, @"map_source\zm_other.map"));
-                Assert.DoesNotContain("Tutorial", Read(Root, @"map_source\zm_other_patch.map"));
+                Assert.Contains("Fieldmark's Tutorial", Root.Read(@"map_source\zm_other.map"));
+                Assert.DoesNotContain("Tutorial", Root.Read(@"map_source\zm_other_patch.map"));
             }
         }
 
@@ -154,7 +149,7 @@ namespace ElreNex.Tests
             using (TestRoot Root = new TestRoot())
             {
                 Assert.EndsWith("No errors occoured.", WriteFiles(Options));
-                string Script = Read(Root, @"mods\zm_test\maps\zm_test.gsc");
+                string Script = Root.Read(@"mods\zm_test\maps\zm_test.gsc");
                 Assert.Contains("// Weather Options\n\ttype = 1; // 0 = rain, 1 = snow\n\tsounds = true;\n\tplay_constantly = false;\n", Script);
                 Assert.Contains("level thread DLC3_threadCalls2();\n\tlevel thread weather();\n\tlevel thread easy_fx();\n\tlevel thread kill_outside_playable_area();\n", Script);
                 Assert.Contains("\nweather()\n", Script);
@@ -179,11 +174,11 @@ namespace ElreNex.Tests
                 {
                     TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 0);
                 }
-                Assert.StartsWith("iwmap 4", File.ReadAllText(Root.PathOf("map_source", "zm_test.map.bak")));
-                Assert.StartsWith("//////// PELVETO Script Placer", File.ReadAllText(Root.PathOf("map_source", "zm_test.map.bak1")));
-                Assert.StartsWith("//////// PELVETO Script Placer\r\n// This file overwrited a file on placement. The previous file was moved to:\r\n// ", Read(Root, @"mods\zm_test\mod.csv"));
-                Assert.Contains("zm_test.map.bak1", Read(Root, @"map_source\zm_test.map"));
-                Assert.StartsWith("# PELVETO Script Placer\r\n", Read(Root, @"mods\zm_test\maps\mapsTable.csv"));
+                Assert.StartsWith("iwmap 4", Root.Read("map_source", "zm_test.map.bak"));
+                Assert.StartsWith("//////// PELVETO Script Placer", Root.Read("map_source", "zm_test.map.bak1"));
+                Assert.StartsWith("//////// PELVETO Script Placer\r\n// This file overwrited a file on placement. The previous file was moved to:\r\n// ", Root.Read(@"mods\zm_test\mod.csv"));
+                Assert.Contains("zm_test.map.bak1", Root.Read(@"map_source\zm_test.map"));
+                Assert.StartsWith("# PELVETO Script Placer\r\n", Root.Read(@"mods\zm_test\maps\mapsTable.csv"));
                 Assert.True(File.Exists(Root.PathOf("mods", "zm_test", "DLC3_Weapons.iwd.bak1")));
             }
         }
@@ -219,14 +214,14 @@ namespace ElreNex.Tests
                 {
                     TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 1);
                     string Summary = WriteFiles(NewOptions("zm_test"));
-                    Assert.Equal("mine", Read(Root, @"zone_source\zm_test.csv"));
+                    Assert.Equal("mine", Root.Read(@"zone_source\zm_test.csv"));
                     Assert.Contains("- You did not allow CustomRoot\\zone_source\\zm_test.csv to be written. This map may not run properly.", Summary);
                     Assert.StartsWith("No files were placed.", Summary);
 
                     TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 2);
                     Assert.EndsWith("No errors occoured.", WriteFiles(NewOptions("zm_test")));
-                    Assert.StartsWith("//////// PELVETO Script Placer\r\n// This file overwrited a file on placement. The previous file was sent to the Recycle Bin", Read(Root, @"zone_source\zm_test.csv"));
-                    Assert.StartsWith("# PELVETO Script Placer\r\n", Read(Root, @"mods\zm_test\maps\mapsTable.csv"));
+                    Assert.StartsWith("//////// PELVETO Script Placer\r\n// This file overwrited a file on placement. The previous file was sent to the Recycle Bin", Root.Read(@"zone_source\zm_test.csv"));
+                    Assert.StartsWith("# PELVETO Script Placer\r\n", Root.Read(@"mods\zm_test\maps\mapsTable.csv"));
                     Assert.Empty(Directory.GetFiles(Root.Folder, "*.bak*", SearchOption.AllDirectories));
                 }
                 finally

@@ -24,11 +24,6 @@ namespace ElreNex.Tests
             return Root.Write("DDS " + new string('x', 124) + Name, "pictures", Name);
         }
 
-        static string Read(TestRoot Root, params string[] Parts)
-        {
-            return File.ReadAllText(Root.PathOf(Parts));
-        }
-
         [Fact]
         public void ConvertsMovesAndListsTheScreensAndCopiesTheSoloVideo()
         {
@@ -43,19 +38,19 @@ namespace ElreNex.Tests
                 string Summary = MapDataFileWriterTests.WriteFiles(Options);
 
                 Assert.EndsWith("No errors occoured.", Summary);
-                Assert.Equal("IWi\x05" + File.ReadAllText(Options.LoadScreen), Read(Root, "mods", "zm_test", "images", "loadscreen_zm_test.iwi"));
-                Assert.Contains("loadscreen_zm_test", Read(Root, "mods", "zm_test", "materials", "loadscreen_zm_test"));
-                Assert.Contains("loadscreen_zm_test", Read(Root, "mods", "zm_test", "material_properties", "loadscreen_zm_test"));
+                Assert.Equal("IWi\x05" + File.ReadAllText(Options.LoadScreen), Root.Read("mods", "zm_test", "images", "loadscreen_zm_test.iwi"));
+                Assert.Contains("loadscreen_zm_test", Root.Read("mods", "zm_test", "materials", "loadscreen_zm_test"));
+                Assert.Contains("loadscreen_zm_test", Root.Read("mods", "zm_test", "material_properties", "loadscreen_zm_test"));
                 Assert.Empty(Directory.GetFiles(Root.PathOf("raw"), "*", SearchOption.AllDirectories));
-                Assert.Contains("\nmaterial,loadscreen_zm_test\nmaterial,mission_screen_zm_test", Read(Root, "mods", "zm_test", "mod.csv"));
-                string Zone = Read(Root, "zone_source", "zm_test.csv");
+                Assert.Contains("\nmaterial,loadscreen_zm_test\nmaterial,mission_screen_zm_test", Root.Read("mods", "zm_test", "mod.csv"));
+                string Zone = Root.Read("zone_source", "zm_test.csv");
                 Assert.Contains("// Screens\nui_map,maps/zm_test.csv", Zone);
                 Assert.EndsWith("\nmaterial,menu_map_zm_test", Zone);
-                string Files = Read(Root, "mods", "zm_test", "zm_test.files");
+                string Files = Root.Read("mods", "zm_test", "zm_test.files");
                 Assert.Contains("\nimages\\loadscreen_zm_test.iwi\nmaterials\\loadscreen_zm_test\nmaterial_properties\\loadscreen_zm_test\nmaps\\zm_test.csv", Files);
                 Assert.Contains("\nimages\\menu_map_zm_test.iwi", Files);
-                Assert.Equal("levelBackground,loadscreen_zm_test", Read(Root, "mods", "zm_test", "maps", "zm_test.csv"));
-                Assert.Equal("video", Read(Root, "main", "video", "zm_test_load.bik"));
+                Assert.Equal("levelBackground,loadscreen_zm_test", Root.Read("mods", "zm_test", "maps", "zm_test.csv"));
+                Assert.Equal("video", Root.Read("main", "video", "zm_test_load.bik"));
                 Assert.Contains(@"CustomRoot\main\video\zm_test_load.bik", Summary);
 
                 TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 3);
@@ -67,8 +62,8 @@ namespace ElreNex.Tests
                 {
                     TestRoot.Set(typeof(MapDataFileWriter), "Overwrite", 0);
                 }
-                Assert.Equal("video", Read(Root, "main", "video", "zm_test_load.bik.bak"));
-                Assert.Equal("video", Read(Root, "main", "video", "zm_test_load.bik"));
+                Assert.Equal("video", Root.Read("main", "video", "zm_test_load.bik.bak"));
+                Assert.Equal("video", Root.Read("main", "video", "zm_test_load.bik"));
             }
         }
 
@@ -86,7 +81,7 @@ namespace ElreNex.Tests
                 Assert.EndsWith("The following errors occoured:\n- The loadscreen failed to load because an unknown error occoured.", Summary);
                 Assert.True(File.Exists(Root.PathOf("mods", "zm_test", "images", "mission_screen_zm_test.iwi")));
                 Assert.False(File.Exists(Root.PathOf("raw", "images", "loadscreen_zm_test.iwi")));
-                Assert.DoesNotContain("loadscreen", Read(Root, "mods", "zm_test", "mod.csv"));
+                Assert.DoesNotContain("loadscreen", Root.Read("mods", "zm_test", "mod.csv"));
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Microsoft.Win32;
 using Xunit;
@@ -25,9 +26,17 @@ namespace ElreNex.Tests
             Registry.CurrentUser.CreateSubKey(AppKey).SetValue(null, Folder);
         }
 
+        /// <summary>
+        /// The full path of a file under the root, from parts that may hold backslashes.
+        /// </summary>
         public string PathOf(params string[] Parts)
         {
-            return Path.Combine(Folder, Path.Combine(Parts));
+            return Path.Combine(Folder, Path.Combine(Parts.SelectMany(Part => Part.Split('\\')).ToArray()));
+        }
+
+        public string Read(params string[] Parts)
+        {
+            return File.ReadAllText(PathOf(Parts));
         }
 
         public string Write(string Text, params string[] Parts)
