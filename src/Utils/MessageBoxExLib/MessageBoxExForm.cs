@@ -41,7 +41,6 @@ namespace Utils.MessageBoxExLib
             }
             Label MessageLabel = new Label();
             MessageLabel.AutoSize = true;
-            MessageLabel.MaximumSize = new Size(450, 0);
             MessageLabel.Text = Text;
             MessageRow.Controls.Add(MessageLabel);
             Rows.Controls.Add(MessageRow);
