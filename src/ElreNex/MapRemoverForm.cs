@@ -180,18 +180,27 @@ namespace ElreNex
             // Each subfolder is appended to RootFolder with no separator, so RootFolder must end
             // in a backslash, e.g. "C:\Tools\" + "mods\". Hits appear in the tree in this call
             // order.
-            GoodItems.AddRange(this.SearchFolder("", SearchType.Both, SearchOption.TopDirectoryOnly, ".exe", ".dll"));
-            GoodItems.AddRange(this.SearchFolder("mods\\", SearchType.Folders, SearchOption.TopDirectoryOnly));
-            GoodItems.AddRange(this.SearchFolder("bin\\Launcher\\map_settings\\", SearchType.Files, SearchOption.TopDirectoryOnly));
-            GoodItems.AddRange(this.SearchFolder("main\\", SearchType.Files, SearchOption.AllDirectories, ".iwd", ".bik", ".log", ".dat"));
-            GoodItems.AddRange(this.SearchFolder("map_source\\", SearchType.Both, SearchOption.AllDirectories));
-            GoodItems.AddRange(this.SearchFolder("zone_source\\", SearchType.Files, SearchOption.AllDirectories));
-            GoodItems.AddRange(this.SearchFolder("texture_assets\\", SearchType.Files, SearchOption.AllDirectories));
-            GoodItems.AddRange(this.SearchFolder("source_data\\", SearchType.Files, SearchOption.AllDirectories));
-            GoodItems.AddRange(this.SearchFolder("raw\\maps\\", SearchType.Files, SearchOption.AllDirectories, ".radtrans", ".d3dbsp", ".grid_auto", ".d3dprt", ".d3dpoly"));
-            GoodItems.AddRange(this.SearchFolder("raw\\clientscripts\\", SearchType.Files, SearchOption.AllDirectories));
-            GoodItems.AddRange(this.SearchFolder("raw\\ui\\", SearchType.Files, SearchOption.AllDirectories));
-            GoodItems.AddRange(this.SearchFolder("raw\\ui_mp\\", SearchType.Files, SearchOption.AllDirectories));
+            // A folder whose listing is denied ends the search there; the hits found so far are
+            // still listed.
+            try
+            {
+                GoodItems.AddRange(this.SearchFolder("", SearchType.Both, SearchOption.TopDirectoryOnly, ".exe", ".dll"));
+                GoodItems.AddRange(this.SearchFolder("mods\\", SearchType.Folders, SearchOption.TopDirectoryOnly));
+                GoodItems.AddRange(this.SearchFolder("bin\\Launcher\\map_settings\\", SearchType.Files, SearchOption.TopDirectoryOnly));
+                GoodItems.AddRange(this.SearchFolder("main\\", SearchType.Files, SearchOption.AllDirectories, ".iwd", ".bik", ".log", ".dat"));
+                GoodItems.AddRange(this.SearchFolder("map_source\\", SearchType.Both, SearchOption.AllDirectories));
+                GoodItems.AddRange(this.SearchFolder("zone_source\\", SearchType.Files, SearchOption.AllDirectories));
+                GoodItems.AddRange(this.SearchFolder("texture_assets\\", SearchType.Files, SearchOption.AllDirectories));
+                GoodItems.AddRange(this.SearchFolder("source_data\\", SearchType.Files, SearchOption.AllDirectories));
+                GoodItems.AddRange(this.SearchFolder("raw\\maps\\", SearchType.Files, SearchOption.AllDirectories, ".radtrans", ".d3dbsp", ".grid_auto", ".d3dprt", ".d3dpoly"));
+                GoodItems.AddRange(this.SearchFolder("raw\\clientscripts\\", SearchType.Files, SearchOption.AllDirectories));
+                GoodItems.AddRange(this.SearchFolder("raw\\ui\\", SearchType.Files, SearchOption.AllDirectories));
+                GoodItems.AddRange(this.SearchFolder("raw\\ui_mp\\", SearchType.Files, SearchOption.AllDirectories));
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show("Unable to search every folder. You may not have proper permissions for some folders.\n\n\n" + er.Message, "PELVETO Map Remover", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
 
             // The tree is replaced in one batch on the UI thread, so the old results stay until
             // the new list is ready.
@@ -251,12 +260,18 @@ namespace ElreNex
                     }
                     else
                     {
-                        // Reads the whole file into memory as text.
-                        if (File.ReadAllText(file).Contains(this.MapName))
+                        // Reads the whole file into memory as text. A file that another process
+                        // holds, or that may not be read, is passed over.
+                        try
                         {
-                            GoodFiles.Add(NewGoodItem(file, rootedPath));
-                            continue;
+                            if (File.ReadAllText(file).Contains(this.MapName))
+                            {
+                                GoodFiles.Add(NewGoodItem(file, rootedPath));
+                                continue;
+                            }
                         }
+                        catch (IOException) { }
+                        catch (UnauthorizedAccessException) { }
                     }
                 }
             }

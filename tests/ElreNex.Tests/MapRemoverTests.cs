@@ -23,11 +23,15 @@ namespace ElreNex.Tests
                 Remover.Show();
                 TestRoot.Get<TextBox>(Remover, "MapNameTextbox").Text = " zm_test ";
 
-                TestRoot.Get<Button>(Remover, "SearchForFilesButton").PerformClick();
-                Thread Worker = TestRoot.Get<Thread>(Remover, "WorkerThread");
-                while (Worker.IsAlive)
+                // A file held open by another process is passed over, and the search goes on.
+                using (new FileStream(Root.Write("zm_test", "main", "held.cfg"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    TestRoot.Get<Button>(Remover, "SearchForFilesButton").PerformClick();
+                    Thread Worker = TestRoot.Get<Thread>(Remover, "WorkerThread");
+                    while (Worker.IsAlive)
+                        Application.DoEvents();
                     Application.DoEvents();
-                Application.DoEvents();
+                }
 
                 TreeView ItemList = TestRoot.Get<TreeView>(Remover, "ItemList");
                 // Mono's file listing adds a separator after the root's backslash.
