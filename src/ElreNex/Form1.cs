@@ -323,7 +323,8 @@ namespace ElreNex
             // Names over 30 characters are allowed only if the user answers Yes.
             if (MapName.Length > 30)
             {
-                DialogResult YesOrNo = Messages.Throw(Messages.MapNameIsLongWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult YesOrNo = DialogResult.None;
+                Invoke(new Action(() => YesOrNo = Messages.Throw(Messages.MapNameIsLongWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Question)));
                 if (YesOrNo != DialogResult.Yes)
                 {
                     return;
@@ -538,17 +539,21 @@ namespace ElreNex
         /// </summary>
         public static object ReadFromRegistry(string KeyName)
         {
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\PELVETO Script Placer");
-            if (rk == null)
-                return null;
-            return rk.GetValue(KeyName, null);
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\PELVETO Script Placer"))
+            {
+                if (rk == null)
+                    return null;
+                return rk.GetValue(KeyName, null);
+            }
         }
         void WriteToRegistry(string KeyName, object Value)
         {
-            RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\PELVETO Script Placer");
-            if (rk == null)
-                return;
-            rk.SetValue(KeyName, Value);
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\PELVETO Script Placer"))
+            {
+                if (rk == null)
+                    return;
+                rk.SetValue(KeyName, Value);
+            }
         }
         void DeleteRegistryKey()
         {

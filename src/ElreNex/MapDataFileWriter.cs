@@ -35,6 +35,7 @@ namespace ElreNex
                 if (key == null)
                     return "";
                 string path = Convert.ToString(key.GetValue("InstallPath", null));
+                key.Close();
                 if (string.IsNullOrWhiteSpace(path))
                     path = "";
                 return GetActualDirectoryPath(path);
