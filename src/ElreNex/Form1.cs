@@ -490,13 +490,9 @@ namespace ElreNex
         /// </summary>
         void Invoke(Action invoke)
         {
-            MethodInvoker passToInvoke = null;
             try
             {
-                if (passToInvoke == null)
-                    passToInvoke = new MethodInvoker(() => invoke());
-
-                base.Invoke(passToInvoke);
+                base.Invoke(new MethodInvoker(() => invoke()));
             }
             catch (Exception)
             {

@@ -176,8 +176,8 @@ namespace ElreNex
                     // These three inserts all go just after "// Weather Options", so each one ends
                     // up above the one before it. In the file, type comes first, then sounds, then
                     // play_constantly.
-                    ExtendFile("\tplay_constantly = " + Convert.ToString(Convert.ToBoolean(Options.WeatherConstant)).ToLower() + ";", @"..maps\" + MapName + ".gsc", true, "// Weather Options"); //.gsc
-                    ExtendFile("\tsounds = " + Convert.ToString(Convert.ToBoolean(Options.WeatherSounds)).ToLower() + ";", @"..maps\" + MapName + ".gsc", true, "// Weather Options"); //.gsc
+                    ExtendFile("\tplay_constantly = " + Convert.ToString(Options.WeatherConstant).ToLower() + ";", @"..maps\" + MapName + ".gsc", true, "// Weather Options"); //.gsc
+                    ExtendFile("\tsounds = " + Convert.ToString(Options.WeatherSounds).ToLower() + ";", @"..maps\" + MapName + ".gsc", true, "// Weather Options"); //.gsc
                     // Weather 0 means no weather, so the value is shifted down by one: Weather 1
                     // writes type = 0 and Weather 2 writes type = 1.
                     ExtendFile("\ttype = " + Convert.ToString(Options.Weather - 1) + "; // 0 = rain, 1 = snow", @"..maps\" + MapName + ".gsc", true, "// Weather Options"); //.gsc
@@ -490,13 +490,12 @@ namespace ElreNex
             // running. GetErrorMessage turns it into a message.
             if (!CheckForConverterRunning())
                 return 7;
-            string newFileName = OutputName;
             int Result = 0;
-            if ((Result = DDSxIWI.ConvertToIWI(FilePath, newFileName)) == 0)
+            if ((Result = DDSxIWI.ConvertToIWI(FilePath, OutputName)) == 0)
             {
-                string convertedIWIFile = RootFolder + @"raw\images\" + newFileName + ".iwi";
-                string convertedMaterialFile = RootFolder + @"raw\materials\" + newFileName;
-                string convertedMaterialPropertiesFile = RootFolder + @"raw\material_properties\" + newFileName;
+                string convertedIWIFile = RootFolder + @"raw\images\" + OutputName + ".iwi";
+                string convertedMaterialFile = RootFolder + @"raw\materials\" + OutputName;
+                string convertedMaterialPropertiesFile = RootFolder + @"raw\material_properties\" + OutputName;
                 // The converter has to leave all three outputs in raw\. If any one is missing the
                 // result is 5, and nothing is moved.
                 if (File.Exists(convertedIWIFile) && File.Exists(convertedMaterialFile) && File.Exists(convertedMaterialPropertiesFile))
@@ -506,9 +505,9 @@ namespace ElreNex
                         MoveFromOutside(convertedIWIFile, @"..images\");
                         MoveFromOutside(convertedMaterialFile, @"..materials\");
                         MoveFromOutside(convertedMaterialPropertiesFile, @"..material_properties\");
-                        DotDotsFile = DotDotsFile + "\nimages\\" + newFileName + ".iwi";
-                        DotDotsFile = DotDotsFile + "\nmaterials\\" + newFileName;
-                        DotDotsFile = DotDotsFile + "\nmaterial_properties\\" + newFileName;
+                        DotDotsFile = DotDotsFile + "\nimages\\" + OutputName + ".iwi";
+                        DotDotsFile = DotDotsFile + "\nmaterials\\" + OutputName;
+                        DotDotsFile = DotDotsFile + "\nmaterial_properties\\" + OutputName;
                         DDSxIWI.Reset();
                         // Waits briefly after each conversion before the next image starts.
                         System.Threading.Thread.Sleep(750);
@@ -561,12 +560,9 @@ namespace ElreNex
         /// </summary>
         private static void Invoke(System.Action invoke)
         {
-            MethodInvoker method = null;
             try
             {
-                if (method == null)
-                    method = () => invoke();
-                Parent.Invoke(method);
+                Parent.Invoke(new MethodInvoker(() => invoke()));
             }
             catch (Exception)
             {
