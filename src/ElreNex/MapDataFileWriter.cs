@@ -65,11 +65,11 @@ namespace ElreNex
             Parent = ParentForm;
             if (!Directory.Exists(RootFolder))
             {
-                DialogResult FAILURE = DialogResult.None;
+                DialogResult RetryOrCancel = DialogResult.None;
                 // Retry calls this method again; it only stops when the folder is found or the
                 // user picks Cancel. Cancel returns null, not a summary.
-                Invoke(() => FAILURE = Messages.Throw(Messages.CouldNotFindRoot, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error, "", RootFolder, ""));
-                if (FAILURE == DialogResult.Retry)
+                Invoke(() => RetryOrCancel = Messages.Throw(Messages.CouldNotFindRoot, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error, "", RootFolder, ""));
+                if (RetryOrCancel == DialogResult.Retry)
                     return WriteFiles(Options, ParentForm);
                 return null;
             }
@@ -184,24 +184,24 @@ namespace ElreNex
                 }
                 if (Options.UseConsole)
                 {
-                    string banneds2 = "";
+                    string BannedCommands = "";
                     if (!Options.UseGodmode)
-                        banneds2 = "setdvar god \"Not Allowed\"\n";
+                        BannedCommands = "setdvar god \"Not Allowed\"\n";
                     if (!Options.UseNoclip)
-                        banneds2 += "setdvar noclip \"Not Allowed\"\nsetdvar ufo \"Not Allowed\"\n";
+                        BannedCommands += "setdvar noclip \"Not Allowed\"\nsetdvar ufo \"Not Allowed\"\n";
                     if (!Options.UseNotarget)
-                        banneds2 += "setdvar notarget \"Not Allowed\"";
+                        BannedCommands += "setdvar notarget \"Not Allowed\"";
                     // Trim removes the trailing newline, so an empty or whitespace-only result
                     // means no console commands are blocked and the console menus are left out.
-                    banneds2 = banneds2.Trim();
-                    if (!string.IsNullOrWhiteSpace(banneds2))
+                    BannedCommands = BannedCommands.Trim();
+                    if (!string.IsNullOrWhiteSpace(BannedCommands))
                     {
-                        string newDMenu = MainMenu.Replace("// DISABLE CONSOLE CHANGE", banneds2);
+                        string NewMainMenu = MainMenu.Replace("// DISABLE CONSOLE CHANGE", BannedCommands);
                         if (Options.MainMenuLaunchButton)
-                            newDMenu = newDMenu.Replace(MenuFileSolomenuLine, NewMenuFileSolomenuLine.Replace("ZombieOldtown", Options.DisplayName).Replace("nazi_zombie_oldtown", MapName));
-                        WriteFile(newDMenu, @"raw\ui\", "main", ".menu");
-                        WriteFile(BriefingMenu.Replace("// DISABLE CONSOLE CHANGE", banneds2), @"raw\ui\", "briefing", ".menu");
-                        WriteFile(OptionsMenu.Replace("// DISABLE CONSOLE CHANGE", banneds2).Replace("// DISABLE CONSOLE OPTION //", ""), @"raw\ui\", "options_game_pc", ".menu");
+                            NewMainMenu = NewMainMenu.Replace(MenuFileSolomenuLine, NewMenuFileSolomenuLine.Replace("ZombieOldtown", Options.DisplayName).Replace("nazi_zombie_oldtown", MapName));
+                        WriteFile(NewMainMenu, @"raw\ui\", "main", ".menu");
+                        WriteFile(BriefingMenu.Replace("// DISABLE CONSOLE CHANGE", BannedCommands), @"raw\ui\", "briefing", ".menu");
+                        WriteFile(OptionsMenu.Replace("// DISABLE CONSOLE CHANGE", BannedCommands).Replace("// DISABLE CONSOLE OPTION //", ""), @"raw\ui\", "options_game_pc", ".menu");
                         ExtendFile(ModCsvMenuFileExtends, @"..mod.csv", true); //mod.csv
                     }
                     else if (Options.MainMenuLaunchButton)
