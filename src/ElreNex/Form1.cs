@@ -143,33 +143,33 @@ namespace ElreNex
         #region Screen Load Button
         private void LScreenChangeButton_Click(object sender, EventArgs e)
         {
-            string Method = LoadFile();
-            if (Method == null)
+            string PickedFile = LoadFile();
+            if (PickedFile == null)
                 return;
-            LScreenTextBox.Text = Method;
+            LScreenTextBox.Text = PickedFile;
         }
         private void SLScreenChangeButton_Click(object sender, EventArgs e)
         {
 
             // The solo load screen takes a Bink video instead of an image.
-            string Method = LoadFile("Bink Video File|*.bik");
-            if (Method == null)
+            string PickedFile = LoadFile("Bink Video File|*.bik");
+            if (PickedFile == null)
                 return;
-            SLScreenTextBox.Text = Method;
+            SLScreenTextBox.Text = PickedFile;
         }
         private void MScreenChangeButton_Click(object sender, EventArgs e)
         {
-            string Method = LoadFile();
-            if (Method == null)
+            string PickedFile = LoadFile();
+            if (PickedFile == null)
                 return;
-            MScreenTextBox.Text = Method;
+            MScreenTextBox.Text = PickedFile;
         }
         private void PScreenChangeButton_Click(object sender, EventArgs e)
         {
-            string Method = LoadFile();
-            if (Method == null)
+            string PickedFile = LoadFile();
+            if (PickedFile == null)
                 return;
-            PScreenTextBox.Text = Method;
+            PScreenTextBox.Text = PickedFile;
         }
         #endregion
 
